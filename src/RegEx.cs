@@ -65,6 +65,7 @@ using System.Collections;
 	}
 	public class RegExCollection : System.Collections.CollectionBase
 	{
+		private string datafile;
 		public void Add(RegExDef r) 
 		{
 			if(r==null) 
@@ -95,6 +96,7 @@ using System.Collections;
 			// The list is cleared before the file check, so a missing file throws and leaves the
 			// collection empty.
 			this.Clear();
+			this.datafile = datafile;
 			if(System.IO.File.Exists(datafile)) 
 			{
 				TextReader t = new StreamReader(datafile);
@@ -137,7 +139,12 @@ using System.Collections;
 		}
 		public void Save() 
 		{
-
+			TextWriter t = new StreamWriter(datafile);
+			foreach(RegExDef r in this.List) 
+			{
+				t.WriteLine(r.Name+"\t"+r.RegExpression+(r.NegateExpression==null ? "" : "\t"+r.NegateExpression));
+			}
+			t.Close();
 		}
 	}
 }
